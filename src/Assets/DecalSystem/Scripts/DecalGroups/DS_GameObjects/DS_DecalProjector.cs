@@ -1,0 +1,7 @@
+using UnityEngine;
+using Edelweiss.DecalSystem;
+
+
+public class DS_DecalProjector : DecalProjectorComponent
+{
+}

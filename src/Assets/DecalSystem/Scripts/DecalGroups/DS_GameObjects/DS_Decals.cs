@@ -1,0 +1,13 @@
+using UnityEngine;
+using Edelweiss.DecalSystem;
+
+
+public class DS_Decals : Decals
+{
+	protected override DecalsMeshRenderer AddDecalsMeshRendererComponentToGameObject(GameObject a_GameObject)
+	{
+		DecalsMeshRenderer l_DecalsMeshRenderer = a_GameObject.AddComponent<DS_DecalsMeshRenderer>();
+
+		return l_DecalsMeshRenderer;
+	}
+}

@@ -1,0 +1,13 @@
+using UnityEngine;
+using Edelweiss.DecalSystem;
+
+
+public class DS_SkinnedDecals : SkinnedDecals
+{
+	protected override SkinnedDecalsMeshRenderer AddSkinnedDecalsMeshRendererComponentToGameObject(GameObject a_GameObject)
+	{
+		SkinnedDecalsMeshRenderer l_SkinnedDecalsMeshRenderer = a_GameObject.AddComponent<DS_SkinnedDecalsMeshRenderer>();
+
+		return l_SkinnedDecalsMeshRenderer;
+	}
+}

@@ -1,0 +1,12 @@
+using UnityEngine;
+
+public class _guistyle : MonoBehaviour {
+	public GUIStyle gangamstyle;
+	void Start () {
+	}
+	
+	
+	void Update () {
+		
+	}
+}
