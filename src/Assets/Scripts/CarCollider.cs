@@ -25,6 +25,7 @@ class CarCollider : MonoBehaviour
 	void Start ()
 	{
 		hittingObstacle=false;
+		_instance = FindObjectOfType(typeof(RaceUIMobileSample)) as RaceUIMobileSample;
 		Gatee1 = GameObject.Find("Sgate1")as GameObject;
 		Gatee2 = GameObject.Find("Sgate2")as GameObject;
 	}

@@ -16,6 +16,7 @@ public class Menu_pg : MonoBehaviour
 	{
 		levelNumberAddSetup = 1;
 		openOptions = true;
+		showedtimes++;
 		gameConfigs.mee.runActions(LoadXML.MENU_page,levelNumberAddSetup);
 	}
 	public bool inRange;

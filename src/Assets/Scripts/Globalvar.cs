@@ -1,0 +1,6 @@
+using UnityEngine;
+
+public class Globalvar : MonoBehaviour
+{
+	public static float camDist;
+}
