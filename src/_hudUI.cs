@@ -79,8 +79,8 @@ public class _hudUI : MonoBehaviour {
             GUI.Label(new Rect(((Screen.width / (1.41f))), ((Screen.height / 250)), 199.98f, 36.19f), "" + _instance.FormatTime(_RaceManager.TimeTotal, false, 2));
 
         Timer_dallelix = (float)Math.Round(_RaceManager.TimeTotal / 70, 2);
-        if(!ShowWrongWay && Time.timeScale!=0)
-        distancee=distancee + (_instance.PlayerSpeed * _RaceManager.TimeTotal) / 26500;
+        if(!ShowWrongWay && Time.timeScale!=0 && Event.current.type == EventType.Repaint)
+        distancee=distancee + (_instance.PlayerSpeed * Time.deltaTime) / 3.6f;
         roundedDistance = (int)System.Math.Round(distancee, 0);
         
 		GUI.Label (new Rect (((Screen.width / 3)), ((Screen.height / 250)), 199.98f, 36.19f), ": " + roundedDistance);

@@ -131,19 +131,19 @@ public class BootTests : GameTest
 	}
 
 	[Fact]
-	public void Play_Games_is_set_up_a_sign_in_marks_it_and_the_first_earned_achievement_unlocks()
+	public void Play_Games_is_set_up_a_sign_in_marks_it_and_every_earned_achievement_unlocks()
 	{
 		Boot();
 		Assert.Equal(1, Asked("PlayGameServices.init"));
 		Levels.Click("leader board");
 		Levels.Run(0.04f);
 		Assert.True(GSConfig.isSignG);
-		PlayerPrefs.SetInt(GameEnums.BestDistance, 2000);
-		GSConfig.checkAchievments();
-		Assert.Equal(1, Asked("PlayGameServices.unlockAchievement YOUR_ACHIEVEMENT_ID_3"));
 		PlayerPrefs.SetString(GameEnums.FirstCarshed, "true");
+		PlayerPrefs.SetInt(GameEnums.BestDistance, 2300);
+		PlayerPrefs.SetInt(GameEnums.totalScore, 10000);
 		GSConfig.checkAchievments();
-		Assert.Equal(1, Asked("PlayGameServices.unlockAchievement YOUR_ACHIEVEMENT_ID_1"));
-		Assert.Equal(1, Asked("PlayGameServices.unlockAchievement YOUR_ACHIEVEMENT_ID_3"));
+		foreach (string earned in new[] { "1", "2", "3", "7", "8", "9" })
+			Assert.Equal(1, Asked("PlayGameServices.unlockAchievement YOUR_ACHIEVEMENT_ID_" + earned));
+		Assert.Equal(0, Asked("PlayGameServices.unlockAchievement YOUR_ACHIEVEMENT_ID_4"));
 	}
 }

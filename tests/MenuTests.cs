@@ -56,7 +56,7 @@ public class MenuTests : GameTest
 	}
 
 	[Fact]
-	public void Menu_reset_zeroes_distance_and_score_and_locks_vehicles_3_to_9()
+	public void Menu_reset_zeroes_distance_and_score_and_locks_vehicles_2_to_9()
 	{
 		Boot();
 		PlayerPrefs.SetInt(GameEnums.BestDistance, 900);
@@ -68,7 +68,7 @@ public class MenuTests : GameTest
 		Levels.Run(0.02f);
 		Assert.Equal(0, PlayerPrefs.GetInt(GameEnums.BestDistance));
 		Assert.Equal(0, PlayerPrefs.GetInt(GameEnums.totalScore));
-		Assert.Equal("Unlocked", PlayerPrefs.GetString(GameEnums.Vehicles2Unlockedd));
+		Assert.Equal("Locked", PlayerPrefs.GetString(GameEnums.Vehicles2Unlockedd));
 		Assert.Equal("Locked", PlayerPrefs.GetString(GameEnums.Vehicles3Unlockedd));
 		Assert.Equal("Locked", PlayerPrefs.GetString(GameEnums.Vehicles9Unlockedd));
 	}

@@ -25,18 +25,18 @@ public class RaceTests : GameTest
 		RaceUIMobileSample ui = RaceHud();
 		ui.PlayerSpeed = 300;
 		Levels.Run(5);
-		Assert.Equal(new[] { "300", "0:05.00", ": 7", " : 0" }, GUI.drawn);
+		Assert.Equal(new[] { "300", "0:05.00", ": 417", " : 0" }, GUI.drawn);
 		Assert.Equal(300, cameraView.vehSpeed);
 		_hudUI.ShowWrongWay = true;
 		Levels.Run(1);
-		Assert.Equal(7, _hudUI.roundedDistance);
+		Assert.Equal(417, _hudUI.roundedDistance);
 		_hudUI.ShowWrongWay = false;
 		Time.timeScale = 0;
 		Levels.Run(1);
-		Assert.Equal(7, _hudUI.roundedDistance);
+		Assert.Equal(417, _hudUI.roundedDistance);
 		Time.timeScale = 1;
 		Levels.Run(1);
-		Assert.True(_hudUI.roundedDistance > 7);
+		Assert.True(_hudUI.roundedDistance > 417);
 	}
 
 	[Fact]

@@ -162,6 +162,15 @@ namespace UnityEngine
 		public static void Label(Rect position, string text) => drawn.Add(text);
 	}
 
+	// OnGUI is called once for each event: the layout, then the repaint
+	public enum EventType { Repaint, Layout }
+
+	public class Event
+	{
+		public static Event current;
+		public EventType type;
+	}
+
 	public static class Debug
 	{
 		public static void Log(object message) => Console.WriteLine(message);

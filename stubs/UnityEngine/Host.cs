@@ -48,8 +48,12 @@ namespace UnityEngine
 				else if (r.by.on)
 					resume(r.by, r.routine);
 			each("LateUpdate");
-			GUI.drawn.Clear();
-			each("OnGUI");
+			foreach (EventType type in new[] { EventType.Layout, EventType.Repaint })
+			{
+				Event.current = new Event { type = type };
+				GUI.drawn.Clear();
+				each("OnGUI");
+			}
 			Input.mouse = false;
 			Input.key = KeyCode.None;
 			Application.load();

@@ -45,23 +45,23 @@ public class GSConfig : MonoBehaviour
 		{
 		if(PlayerPrefs.GetString(GameEnums.FirstCarshed) == "true")
 			PlayGameServices.unlockAchievement(ACH_1,true);
-		else if(	 PlayerPrefs.GetInt(GameEnums.BestDistance) == 1000 )
+		if(	 PlayerPrefs.GetInt(GameEnums.BestDistance) >= 1000 )
 			PlayGameServices.unlockAchievement(ACH_2,true);
-		else if(	 PlayerPrefs.GetInt(GameEnums.BestDistance) == 2000 )
+		if(	 PlayerPrefs.GetInt(GameEnums.BestDistance) >= 2000 )
 			PlayGameServices.unlockAchievement(ACH_3,true);
-		else if(	 PlayerPrefs.GetInt(GameEnums.BestDistance) == 5000 )
+		if(	 PlayerPrefs.GetInt(GameEnums.BestDistance) >= 5000 )
 			PlayGameServices.unlockAchievement(ACH_4,true);
-		else if(	 PlayerPrefs.GetInt(GameEnums.BestDistance) == 10000 )
+		if(	 PlayerPrefs.GetInt(GameEnums.BestDistance) >= 10000 )
 			PlayGameServices.unlockAchievement(ACH_5,true);
-		else if(	 PlayerPrefs.GetString(GameEnums.AllVehiclesUnlock) == "true" )
+		if(	 PlayerPrefs.GetString(GameEnums.AllVehiclesUnlock) == "true" )
 			PlayGameServices.unlockAchievement(ACH_6,true);
-		else if(	 PlayerPrefs.GetInt(GameEnums.totalScore) == 1000 )
+		if(	 PlayerPrefs.GetInt(GameEnums.totalScore) >= 1000 )
 			PlayGameServices.unlockAchievement(ACH_7,true);
-		else if(	 PlayerPrefs.GetInt(GameEnums.totalScore) == 5000 )
+		if(	 PlayerPrefs.GetInt(GameEnums.totalScore) >= 5000 )
 			PlayGameServices.unlockAchievement(ACH_8,true);
-		else if(	 PlayerPrefs.GetInt(GameEnums.totalScore) == 10000 )
+		if(	 PlayerPrefs.GetInt(GameEnums.totalScore) >= 10000 )
 			PlayGameServices.unlockAchievement(ACH_9,true);
-		else if(	 PlayerPrefs.GetInt(GameEnums.BestDistance) == 50000 )
+		if(	 PlayerPrefs.GetInt(GameEnums.BestDistance) >= 50000 )
 			PlayGameServices.unlockAchievement(ACH_10,true);
 		}
 	}

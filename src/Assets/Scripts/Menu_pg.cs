@@ -90,6 +90,7 @@ public class Menu_pg : MonoBehaviour
 		{			
 			PlayerPrefs.SetInt(GameEnums.BestDistance , 0);	
 			PlayerPrefs.SetInt(GameEnums.totalScore , 0);	
+			PlayerPrefs.SetString(GameEnums.Vehicles2Unlockedd,"Locked");
 			PlayerPrefs.SetString(GameEnums.Vehicles3Unlockedd,"Locked");
 			PlayerPrefs.SetString(GameEnums.Vehicles4Unlockedd,"Locked");	
 			PlayerPrefs.SetString(GameEnums.Vehicles5Unlockedd,"Locked");	
