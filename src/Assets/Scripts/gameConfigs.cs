@@ -8,13 +8,13 @@ public class gameConfigs : MonoBehaviour
 	public static bool haspublishpermissions;
 	public static gameConfigs mee;
 	private static AndroidJavaObject pushwoosh;
-	public static bool rateClcikedOnce, promoteClickOnce;
-	private static bool mgClcikedOnce, FbClcikedOnce, buyProClcikedOnce, gamePromoClcikedOnce, gamePromoClcikedOnce2;
+	public static bool rateClickedOnce, promoteClickOnce;
+	private static bool mgClickedOnce, FbClickedOnce, buyProClickedOnce, gamePromoClickedOnce, gamePromoClickedOnce2;
 	public static int adMobsCount;
 	public static bool sharedSuccess;
 	public static float delaytoAdMobReq;
 	public static bool rated;
-	public static float adshowenAt = -60;
+	public static float adShownAt = -60;
 	public static string APP_ID = "com.timuzsolutions.futureracing3d";
 	public static bool AdMobReqDone = true;
 	public static bool backClicked = false;
@@ -127,20 +127,20 @@ public class gameConfigs : MonoBehaviour
 
 	public static void resetAll()
 	{
-		rateClcikedOnce = false;
-		mgClcikedOnce = false;
-		FbClcikedOnce = false;
-		buyProClcikedOnce = false;
-		gamePromoClcikedOnce = false;
-		gamePromoClcikedOnce2 = false;
+		rateClickedOnce = false;
+		mgClickedOnce = false;
+		FbClickedOnce = false;
+		buyProClickedOnce = false;
+		gamePromoClickedOnce = false;
+		gamePromoClickedOnce2 = false;
 	}
 	
 	
 	public static void postOnFacebook()
 	{
-		if (!FbClcikedOnce) 
+		if (!FbClickedOnce) 
 		{
-			FbClcikedOnce = true;
+			FbClickedOnce = true;
 			
 			facebookfunctionforpost();
 			
@@ -206,25 +206,25 @@ public class gameConfigs : MonoBehaviour
 
 	public static void moreGames()
 	{
-	if (!mgClcikedOnce) {
+	if (!mgClickedOnce) {
 			WebViewTest.mee.myStart ();
 						}
 	}
 
 	public static void rateUs()
 	{
-		if (!rateClcikedOnce) 
+		if (!rateClickedOnce) 
 		{
 		Application.OpenURL("market://details?id=com.timuzsolutions.futureracing3d");
-			rateClcikedOnce = true;			
+			rateClickedOnce = true;			
 		}
 	}
 	public static void buyPro()
 	{
-		if (!buyProClcikedOnce) 
+		if (!buyProClickedOnce) 
 		{
 			Application.OpenURL ("market://details?id=com.timuzsolutions.futureracing3d");
-			buyProClcikedOnce = true;
+			buyProClickedOnce = true;
 		}
 	}
 	public static void promoUs()
@@ -250,14 +250,14 @@ public class gameConfigs : MonoBehaviour
 
 	}
 
-	void showAbMobAd()
+	void showAdMobAd()
 	{
-	if (Time.time > (adshowenAt + LoadXML.AdmobTimer)) {
+	if (Time.time > (adShownAt + LoadXML.AdmobTimer)) {
 				if (PlayerPrefs.GetString (GameEnums.NoAdsDone) != "true") {
 						if (adMobsCount > LoadXML.AdmobMaxReq) {
 								ChartboostAndroid.showInterstitial ("splash-screen");
 						} else {
-								adshowenAt = Time.time;
+								adShownAt = Time.time;
 								AdMobAndroid.displayInterstital ();
 						}
 						adMobsCount++;
@@ -319,36 +319,36 @@ public class gameConfigs : MonoBehaviour
 		}
 	}
 		
-	public void runActions (string actionn,int levelNo)
+	public void runActions (string action,int levelNo)
 	{
 		if (!LoadXML.ForMobile) {
 			print ("runActions..You Don't Have Mobile..?");
 						return;
 				}
-	print ("Unittyy Running ADActions"+actionn);
+	print ("Unittyy Running ADActions"+action);
 	AdMobAndroid.hideBanner (true);
-	if (actionn == LoadXML.MENU_page) {
+	if (action == LoadXML.MENU_page) {
 			loadActions (LoadXML.MENUfs);
 			FlurryAndroid.logEvent ("Menu");
 			if(Analytics.Instance)
 			{
 			Analytics.gua.sendEventHit ("pages", "Menu");
 			}
-		} else if (actionn == LoadXML.INGAME_page) {
+		} else if (action == LoadXML.INGAME_page) {
 			loadActions (LoadXML.INGAMEfs);
 			FlurryAndroid.logEvent ("InGame " + levelNo);
 			if(Analytics.Instance)
 			{
 				Analytics.gua.sendEventHit ("pages", "InGame " + levelNo);
 			}
-		} else if (actionn == LoadXML.LEVELCOMPLETE_page) {
+		} else if (action == LoadXML.LEVELCOMPLETE_page) {
 			loadActions (LoadXML.LEVELCOMPLETEfs);
 			FlurryAndroid.logEvent ("LevelComplete " + levelNo);
 			if(Analytics.Instance)
 			{
 				Analytics.gua.sendEventHit ("pages", "LevelComplete " + levelNo);
 			}
-		} else if (actionn == LoadXML.LEVELFAIL_page) {
+		} else if (action == LoadXML.LEVELFAIL_page) {
 			loadActions (LoadXML.LEVELFAILfs);
 			FlurryAndroid.logEvent ("LevelFail " + levelNo);
 			if(Analytics.Instance)
@@ -356,31 +356,31 @@ public class gameConfigs : MonoBehaviour
 				Analytics.gua.sendEventHit ("pages", "LevelFail " + levelNo);
 			}
 		} else {
-			FlurryAndroid.logEvent ("Action_" + actionn + "_" + levelNo);
+			FlurryAndroid.logEvent ("Action_" + action + "_" + levelNo);
 			if(Analytics.Instance)
 			{
-				Analytics.gua.sendEventHit ("Action ", actionn);
+				Analytics.gua.sendEventHit ("Action ", action);
 			}
 		}
 			
 	}
-	private string actionn = string.Empty;
+	private string action = string.Empty;
 	int k = 0;
 	void loadActions(List<string> allActions)
 	{
 		for ( k = 0; k < allActions.Count; k++) {
-						actionn = allActions [k];
-			Debug.Log ("unity Run Action****************" + actionn);
-			if (actionn == LoadXML.ACTION_Admob) {
-								showAbMobAd ();
-						} else if (actionn == LoadXML.ACTION_Chart) {
+						action = allActions [k];
+			Debug.Log ("unity Run Action****************" + action);
+			if (action == LoadXML.ACTION_Admob) {
+								showAdMobAd ();
+						} else if (action == LoadXML.ACTION_Chart) {
 								if ((Menu_pg.showedtimes > 2) && (PlayerPrefs.GetString (GameEnums.NoAdsDone) != "true")) {
 
 								ChartboostAndroid.showInterstitial ("splash-screen");
 								}
-						} else if (actionn == LoadXML.ACTION_Rate) {
+						} else if (action == LoadXML.ACTION_Rate) {
 						RateMe.askToRate(APP_ID, "Congratulationsss..", "Please Rate AeroPlane Parking 3D", "Rate", null, "Cancle");
-			} else if (actionn == LoadXML.ACTION_Promo) {
+			} else if (action == LoadXML.ACTION_Promo) {
 				print ("can load Promo Img");
 								Instantiate (Resources.Load ("PromoSet"));
 						}
