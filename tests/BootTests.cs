@@ -138,7 +138,7 @@ public class BootTests : GameTest
 		Levels.Click("leader board");
 		Levels.Run(0.04f);
 		Assert.True(GSConfig.isSignG);
-		PlayerPrefs.SetString(GameEnums.FirstCarshed, "true");
+		PlayerPrefs.SetString(GameEnums.FirstCrashed, "true");
 		PlayerPrefs.SetInt(GameEnums.BestDistance, 2300);
 		PlayerPrefs.SetInt(GameEnums.totalScore, 10000);
 		GSConfig.checkAchievments();

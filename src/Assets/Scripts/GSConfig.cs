@@ -43,7 +43,7 @@ public class GSConfig : MonoBehaviour
 	{
 		if(LoadXML.ForMobile)
 		{
-		if(PlayerPrefs.GetString(GameEnums.FirstCarshed) == "true")
+		if(PlayerPrefs.GetString(GameEnums.FirstCrashed) == "true")
 			PlayGameServices.unlockAchievement(ACH_1,true);
 		if(	 PlayerPrefs.GetInt(GameEnums.BestDistance) >= 1000 )
 			PlayGameServices.unlockAchievement(ACH_2,true);

@@ -16,7 +16,7 @@ public class GameEnums : MonoBehaviour
 	public static string Vehicles7Unlockedd= "Locqwked21"; 
 	public static string Vehicles8Unlockedd= "Lwocqqked21"; 
 	public static string Vehicles9Unlockedd= "Locqkwed21"; 
-	public static string FirstCarshed= "false"; 
+	public static string FirstCrashed= "false"; 
 
 	void Start ()
 	{

@@ -53,8 +53,8 @@ public class gameConfigs : MonoBehaviour
 		if (!PlayerPrefs.HasKey (GameEnums.NoAdsDone)) {
 			PlayerPrefs.SetString(GameEnums.NoAdsDone ,"false");
 		}
-		if (!PlayerPrefs.HasKey (GameEnums.FirstCarshed)) {
-			PlayerPrefs.SetString(GameEnums.FirstCarshed , "false");
+		if (!PlayerPrefs.HasKey (GameEnums.FirstCrashed)) {
+			PlayerPrefs.SetString(GameEnums.FirstCrashed , "false");
 		}
 		if (!PlayerPrefs.HasKey (GameEnums.BestDistance)) {
 			PlayerPrefs.SetInt(GameEnums.BestDistance , 0);
