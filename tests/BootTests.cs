@@ -141,7 +141,7 @@ public class BootTests : GameTest
 		PlayerPrefs.SetString(GameEnums.FirstCrashed, "true");
 		PlayerPrefs.SetInt(GameEnums.BestDistance, 2300);
 		PlayerPrefs.SetInt(GameEnums.totalScore, 10000);
-		GSConfig.checkAchievments();
+		GSConfig.checkAchievements();
 		foreach (string earned in new[] { "1", "2", "3", "7", "8", "9" })
 			Assert.Equal(1, Asked("PlayGameServices.unlockAchievement YOUR_ACHIEVEMENT_ID_" + earned));
 		Assert.Equal(0, Asked("PlayGameServices.unlockAchievement YOUR_ACHIEVEMENT_ID_4"));

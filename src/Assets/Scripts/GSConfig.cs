@@ -39,7 +39,7 @@ public class GSConfig : MonoBehaviour
 	{
 		isSignG = true;
 	}
-	public static void checkAchievments()
+	public static void checkAchievements()
 	{
 		if(LoadXML.ForMobile)
 		{
