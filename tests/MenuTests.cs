@@ -25,7 +25,7 @@ public class MenuTests : GameTest
 		Levels.Click("store_btn");
 		Levels.Run(0.02f);
 		Assert.Equal("menu", Application.loadedLevelName);
-		WebViewTest.mee.hidWebView();
+		WebViewTest.mee.hideWebView();
 		Levels.Click("rate_btn");
 		Levels.Run(0.02f);
 		Assert.Contains("https://play.google.com/store/apps/details?id=com.example.futureracing3d", Application.openedURLs);

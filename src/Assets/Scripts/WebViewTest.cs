@@ -11,19 +11,19 @@ public class WebViewTest : MonoBehaviour
 	}
 
 	// the more-games page; the menu takes no clicks while it shows
-	public void myStart()
+	public void showWebView()
 	{
 		ismoreGamesShowing = true;
 		Application.OpenURL(LoadXML.moreGamesLink);
 	}
 
-	public void hidWebView()
+	public void hideWebView()
 	{
 		ismoreGamesShowing = false;
 	}
 
 	// back with no page shown
-	public void myStart2()
+	public void quitGame()
 	{
 		Application.Quit();
 	}

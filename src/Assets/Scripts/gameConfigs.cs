@@ -207,7 +207,7 @@ public class gameConfigs : MonoBehaviour
 	public static void moreGames()
 	{
 	if (!mgClickedOnce) {
-			WebViewTest.mee.myStart ();
+			WebViewTest.mee.showWebView ();
 						}
 	}
 
@@ -273,13 +273,13 @@ public class gameConfigs : MonoBehaviour
 			backClicked = true;
 			if(WebViewTest.ismoreGamesShowing)
 			{
-			Debug.Log("unity Hidinggg clicked hidWebView");
-				WebViewTest.mee.hidWebView();
+			Debug.Log("unity Hidinggg clicked hideWebView");
+				WebViewTest.mee.hideWebView();
 			}
 			else
 			{
 			Debug.Log("unity EEEEEEEEEEEEEscape clicked");
-				WebViewTest.mee.myStart2(); 
+				WebViewTest.mee.quitGame(); 
 			}	
 		} else {
 			
