@@ -5,10 +5,10 @@ public
 class CarCollider : MonoBehaviour
 {
 	public static bool openGates=true;
-	public static Transform tempObj;
+	public static Transform movedGate;
 	public static Vector3 CorrectPos;
-	public static GameObject tempObj2; 
-	public static bool changeCamerPos=true;
+	public static GameObject openTrigger; 
+	public static bool changeCameraPos=true;
 	public static float prevDist;
 	public static float prevHeight;
 	public static float prevGlbDist;
@@ -17,8 +17,8 @@ class CarCollider : MonoBehaviour
 	public AudioClip pillars;
 	public static bool hittingObstacle;
 	public AudioClip circlesRotating;
-	GameObject Gatee1;
-	GameObject Gatee2;
+	GameObject Gate1;
+	GameObject Gate2;
 
 	RaceUIMobileSample _instance ;
 	// Use this for initialization
@@ -26,8 +26,8 @@ class CarCollider : MonoBehaviour
 	{
 		hittingObstacle=false;
 		_instance = FindObjectOfType(typeof(RaceUIMobileSample)) as RaceUIMobileSample;
-		Gatee1 = GameObject.Find("Sgate1")as GameObject;
-		Gatee2 = GameObject.Find("Sgate2")as GameObject;
+		Gate1 = GameObject.Find("Sgate1")as GameObject;
+		Gate2 = GameObject.Find("Sgate2")as GameObject;
 	}
 
 	void Update()
@@ -66,9 +66,9 @@ class CarCollider : MonoBehaviour
 			rigidbody.AddForce(rigidbody.transform.forward * -50, ForceMode.Acceleration);
 		}
 
-		if(obj.gameObject.name == "CamTrigger"&&changeCamerPos)
+		if(obj.gameObject.name == "CamTrigger"&&changeCameraPos)
 		{
-			changeCamerPos=false;
+			changeCameraPos=false;
 			prevDist =  cameraView._racecam.GameCameraSettings.Distance;
 			prevHeight = cameraView._racecam.GameCameraSettings.Height;
 			prevGlbDist = Globalvar.camDist;
@@ -78,9 +78,9 @@ class CarCollider : MonoBehaviour
 			Globalvar.camDist = 1000.5f;
 		}
 
-		if(obj.gameObject.name == "CamTriggerReset"&&!changeCamerPos)
+		if(obj.gameObject.name == "CamTriggerReset"&&!changeCameraPos)
 		{
-			changeCamerPos=true;
+			changeCameraPos=true;
 			cameraView._racecam.GameCameraSettings.Distance = prevDist;
 			cameraView._racecam.GameCameraSettings.Height = prevHeight;
 			Globalvar.camDist = prevGlbDist;
@@ -88,42 +88,42 @@ class CarCollider : MonoBehaviour
 		if( obj.gameObject.name == "gateTriggerOpen0"&&openGates)
 		{
 			openGates = false;
-			int tts = Random.Range(1,4);
+			int gateIndex = Random.Range(1,4);
 			Transform[] ts = obj.gameObject.transform.parent.GetComponentsInChildren<Transform>();
-			print(ts.Length+" :: ts "+tts+" :: "+ts[tts]);
-			tempObj = ts[tts];
+			print(ts.Length+" :: ts "+gateIndex+" :: "+ts[gateIndex]);
+			movedGate = ts[gateIndex];
 			int randomPick = Random.Range(1,2);
-			int[] distFA = new int[3]{7,5,25};
+			int[] axisDistances = new int[3]{7,5,25};
 
-			string[] axeTo = new string[3]{"x","y","z"};
+			string[] axes = new string[3]{"x","y","z"};
 			float animDist = 1;
 			print(randomPick+":: randomPick");
-			CorrectPos = tempObj.gameObject.transform.position;
+			CorrectPos = movedGate.gameObject.transform.position;
 			switch(randomPick)
 			{
-			case 0 : animDist = tempObj.gameObject.transform.position.x + distFA[0];break;
-			case 1 : animDist = tempObj.gameObject.transform.position.y + distFA[1];break;
-			case 2 : animDist = tempObj.gameObject.transform.position.z + distFA[2];break;
+			case 0 : animDist = movedGate.gameObject.transform.position.x + axisDistances[0];break;
+			case 1 : animDist = movedGate.gameObject.transform.position.y + axisDistances[1];break;
+			case 2 : animDist = movedGate.gameObject.transform.position.z + axisDistances[2];break;
 			}
-			iTween.MoveTo( tempObj.gameObject, iTween.Hash(axeTo[randomPick],animDist,"time",1.5,"delay",0,"easetype","easeInStrong"));
+			iTween.MoveTo( movedGate.gameObject, iTween.Hash(axes[randomPick],animDist,"time",1.5,"delay",0,"easetype","easeInStrong"));
 			obj.gameObject.SetActive(false);
-			tempObj2 = obj.gameObject;
+			openTrigger = obj.gameObject;
     
 			GetComponent<AudioSource>().clip = doorsopen;
 			GetComponent<AudioSource>().Play();
 		}
 		else if(obj.gameObject.name == "gateTriggerClose0")
 		{
-			if(tempObj)
+			if(movedGate)
 			{
-				tempObj.gameObject.transform.position = CorrectPos;
+				movedGate.gameObject.transform.position = CorrectPos;
 			}
 			if(PathChanger.pathHidded)
 			{
 				PathChanger.pathHidded.gameObject.SetActive(true);
 			}
 			
-			tempObj2.SetActive(true);
+			openTrigger.SetActive(true);
 			openGates = true;
 		}
 		// 2 Gates			Left  Right
@@ -131,8 +131,8 @@ class CarCollider : MonoBehaviour
 		{	
 			openGates = false;
 			
-			iTween.MoveTo( Gatee1, iTween.Hash("x", (Gatee1.transform.position.x+12),"time",1.5,"delay",0,"easetype","easeInStrong"));
-			iTween.MoveTo( Gatee2, iTween.Hash("x", (Gatee2.transform.position.x-12),"time",1.5,"delay",0,"easetype","easeInStrong"));
+			iTween.MoveTo( Gate1, iTween.Hash("x", (Gate1.transform.position.x+12),"time",1.5,"delay",0,"easetype","easeInStrong"));
+			iTween.MoveTo( Gate2, iTween.Hash("x", (Gate2.transform.position.x-12),"time",1.5,"delay",0,"easetype","easeInStrong"));
 			
 			GetComponent<AudioSource>().clip = doorsopen;
 			GetComponent<AudioSource>().Play();
@@ -141,19 +141,19 @@ class CarCollider : MonoBehaviour
 		{	
 			openGates = true;
 			
-			iTween.MoveTo( Gatee1, iTween.Hash("x", (Gatee1.transform.position.x-12),"time",1.5,"delay",0,"easetype","easeInStrong"));
-			iTween.MoveTo( Gatee2, iTween.Hash("x", (Gatee2.transform.position.x+12),"time",1.5,"delay",0,"easetype","easeInStrong"));
+			iTween.MoveTo( Gate1, iTween.Hash("x", (Gate1.transform.position.x-12),"time",1.5,"delay",0,"easetype","easeInStrong"));
+			iTween.MoveTo( Gate2, iTween.Hash("x", (Gate2.transform.position.x+12),"time",1.5,"delay",0,"easetype","easeInStrong"));
 		}
 		//2 gates L
 		if( obj.gameObject.name == "gateTriggerOpen2L"&&openGates)
 		{
 			openGates = false;
 			Transform[] ts = obj.gameObject.transform.parent.GetComponentsInChildren<Transform>();
-			tempObj =  ts[1];
-			CorrectPos = tempObj.gameObject.transform.position;
-			iTween.MoveTo( tempObj.gameObject, iTween.Hash("x", (tempObj.gameObject.transform.position.x+12),"time",1.5,"delay",0,"easetype","easeInStrong"));
+			movedGate =  ts[1];
+			CorrectPos = movedGate.gameObject.transform.position;
+			iTween.MoveTo( movedGate.gameObject, iTween.Hash("x", (movedGate.gameObject.transform.position.x+12),"time",1.5,"delay",0,"easetype","easeInStrong"));
 			obj.gameObject.SetActive(false);
-			tempObj2 = obj.gameObject;
+			openTrigger = obj.gameObject;
 			GetComponent<AudioSource>().clip = doorsopen;
 			GetComponent<AudioSource>().Play();
 		}
@@ -162,11 +162,11 @@ class CarCollider : MonoBehaviour
 		{
 			openGates = false;
 			Transform[] ts = obj.gameObject.transform.parent.GetComponentsInChildren<Transform>();
-			tempObj = ts[1];
-			CorrectPos = tempObj.gameObject.transform.position;
-			iTween.MoveTo( tempObj.gameObject, iTween.Hash("x", (tempObj.gameObject.transform.position.x-12),"time",1.5,"delay",0,"easetype","easeInStrong"));
+			movedGate = ts[1];
+			CorrectPos = movedGate.gameObject.transform.position;
+			iTween.MoveTo( movedGate.gameObject, iTween.Hash("x", (movedGate.gameObject.transform.position.x-12),"time",1.5,"delay",0,"easetype","easeInStrong"));
 			obj.gameObject.SetActive(false);
-			tempObj2 = obj.gameObject;
+			openTrigger = obj.gameObject;
 			GetComponent<AudioSource>().clip = doorsopen;
 			GetComponent<AudioSource>().Play();
 		}
@@ -176,14 +176,14 @@ class CarCollider : MonoBehaviour
 			openGates = false;
 			Transform[] ts = obj.gameObject.transform.parent.GetComponentsInChildren<Transform>();
 			Transform ts2 = ts[2];
-			tempObj = ts[1];
-			CorrectPos = tempObj.gameObject.transform.position;
+			movedGate = ts[1];
+			CorrectPos = movedGate.gameObject.transform.position;
 			print(ts[4]+" :  ts4");
-			iTween.MoveTo( tempObj.gameObject, iTween.Hash("y", (tempObj.gameObject.transform.position.y+8),"time",1.5,"delay",0,"easetype","easeInStrong"));
+			iTween.MoveTo( movedGate.gameObject, iTween.Hash("y", (movedGate.gameObject.transform.position.y+8),"time",1.5,"delay",0,"easetype","easeInStrong"));
 			iTween.MoveTo(  ts[2].gameObject, iTween.Hash("y", (ts[2].gameObject.transform.position.y+8),"time",2,"delay",1,"easetype","easeInStrong"));
 			iTween.MoveTo(  ts[3].gameObject, iTween.Hash("y", (ts[3].gameObject.transform.position.y+8),"time",2,"delay",1.8,"easetype","easeInStrong"));
 			iTween.MoveTo(  ts[4].gameObject, iTween.Hash("y", (ts[4].gameObject.transform.position.y+8),"time",2,"delay",1.9,"easetype","easeInStrong"));
-			tempObj2 = obj.gameObject;
+			openTrigger = obj.gameObject;
 			GetComponent<AudioSource>().clip = pillars;
 			GetComponent<AudioSource>().Play();
 		}
@@ -202,13 +202,13 @@ class CarCollider : MonoBehaviour
 			openGates = false;
 			Transform[] ts = obj.gameObject.transform.parent.GetComponentsInChildren<Transform>();
 			Transform ts2 = ts[2];
-			tempObj =  ts[1];
+			movedGate =  ts[1];
 			iTween.MoveTo( ts[1].gameObject, iTween.Hash("y", (ts[1].gameObject.transform.position.y-18),"time",1.5,"delay",0,"easetype","easeInStrong"));
 			iTween.MoveTo(  ts[2].gameObject, iTween.Hash("y", (ts[2].gameObject.transform.position.y-18),"time",2,"delay",.6,"easetype","easeInStrong"));
 			iTween.MoveTo(  ts[3].gameObject, iTween.Hash("y", (ts[3].gameObject.transform.position.y-18),"time",2,"delay",.8,"easetype","easeInStrong"));
 			iTween.MoveTo(  ts[4].gameObject, iTween.Hash("y", (ts[4].gameObject.transform.position.y-18),"time",2,"delay",1.1,"easetype","easeInStrong"));
-			StartCoroutine(keepobhectsinPlace(ts[1],ts[2],ts[3],ts[4]));
-			tempObj2 = obj.gameObject;
+			StartCoroutine(keepObjectsInPlace(ts[1],ts[2],ts[3],ts[4]));
+			openTrigger = obj.gameObject;
 			GetComponent<AudioSource>().clip = pillars;
 			GetComponent<AudioSource>().Play();
 		}
@@ -227,7 +227,7 @@ class CarCollider : MonoBehaviour
 		yield return new WaitForSeconds(.2f);
 		openGates = true;
 	}
-	IEnumerator keepobhectsinPlace(Transform obj1,Transform obj2,Transform obj3,Transform obj4)
+	IEnumerator keepObjectsInPlace(Transform obj1,Transform obj2,Transform obj3,Transform obj4)
 	{
 	 	yield return new WaitForSeconds(9.0f);
 		iTween.MoveTo( obj1.gameObject, iTween.Hash("y", (obj1.gameObject.transform.position.y+18),"time",1.5,"delay",0,"easetype","easeInStrong"));
