@@ -26,8 +26,8 @@ class CarCollider : MonoBehaviour
 	{
 		hittingObstacle=false;
 		_instance = FindObjectOfType(typeof(RaceUIMobileSample)) as RaceUIMobileSample;
-		Gate1 = GameObject.Find("Sgate1")as GameObject;
-		Gate2 = GameObject.Find("Sgate2")as GameObject;
+		Gate1 = GameObject.Find("Sgate1");
+		Gate2 = GameObject.Find("Sgate2");
 	}
 
 	void Update()
@@ -175,7 +175,6 @@ class CarCollider : MonoBehaviour
 		{
 			openGates = false;
 			Transform[] ts = obj.gameObject.transform.parent.GetComponentsInChildren<Transform>();
-			Transform ts2 = ts[2];
 			movedGate = ts[1];
 			CorrectPos = movedGate.gameObject.transform.position;
 			print(ts[4]+" :  ts4");
@@ -201,7 +200,6 @@ class CarCollider : MonoBehaviour
 		{
 			openGates = false;
 			Transform[] ts = obj.gameObject.transform.parent.GetComponentsInChildren<Transform>();
-			Transform ts2 = ts[2];
 			movedGate =  ts[1];
 			iTween.MoveTo( ts[1].gameObject, iTween.Hash("y", (ts[1].gameObject.transform.position.y-18),"time",1.5,"delay",0,"easetype","easeInStrong"));
 			iTween.MoveTo(  ts[2].gameObject, iTween.Hash("y", (ts[2].gameObject.transform.position.y-18),"time",2,"delay",.6,"easetype","easeInStrong"));
