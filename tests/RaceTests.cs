@@ -113,7 +113,7 @@ public class RaceTests : GameTest
 	{
 		GameObject hidden = new GameObject("Turn0");
 		hidden.SetActive(false);
-		PathChanger.pathHidded = hidden;
+		PathChanger.pathHidden = hidden;
 		new GameObject("Sgate1");
 		new GameObject("Sgate2");
 		GameObject car = Car(out _);
@@ -185,7 +185,7 @@ public class RaceTests : GameTest
 		Assert.True(PathChanger.Main_pathChanger.activeSelf);
 		Levels.Run(0.02f);
 		Assert.Equal(curves[1], PathChanger.newCurve);
-		Assert.Equal(curves[0], PathChanger.pathHidded);
+		Assert.Equal(curves[0], PathChanger.pathHidden);
 		Assert.False(curves[0].activeSelf);
 		Assert.False(PathChanger.Main_pathChanger.activeSelf);
 		car.SendMessage("OnTriggerEnter", Trigger("tracker", "tracker"));
@@ -208,7 +208,7 @@ public class RaceTests : GameTest
 		reset.SendMessage("OnTriggerEnter", Trigger("wheel"));
 		Assert.Equal(curves[0], resetAllObstacles.RunningCurve);
 		reset.SendMessage("OnTriggerEnter", Trigger("ChasisCollider"));
-		Assert.Equal(0, resetAllObstacles.RunningCurveName);
+		Assert.Equal(0, resetAllObstacles.RunningCurveNumber);
 		Assert.All(obstacles.GetComponentsInChildren<Transform>(), t => Assert.True(t.gameObject.activeSelf));
 		Assert.Equal(curves[1], resetAllObstacles.RunningCurve);
 	}

@@ -118,9 +118,9 @@ class CarCollider : MonoBehaviour
 			{
 				movedGate.gameObject.transform.position = CorrectPos;
 			}
-			if(PathChanger.pathHidded)
+			if(PathChanger.pathHidden)
 			{
-				PathChanger.pathHidded.gameObject.SetActive(true);
+				PathChanger.pathHidden.gameObject.SetActive(true);
 			}
 			
 			openTrigger.SetActive(true);

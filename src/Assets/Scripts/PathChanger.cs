@@ -4,7 +4,7 @@ public class PathChanger : MonoBehaviour
 {
 	public static GameObject Main_pathChanger;
 	public static GameObject newCurve;
-	public static GameObject pathHidded;
+	public static GameObject pathHidden;
 	public static bool crashNow;
 	// the Turn<N> pieces, in driving order
 	public GameObject[] curves;
@@ -23,11 +23,11 @@ public class PathChanger : MonoBehaviour
 
 	void Update()
 	{
-		pathHidded = curves[current];
+		pathHidden = curves[current];
 		current = (current + 1) % curves.Length;
 		newCurve = curves[current];
 		newCurve.SetActive(true);
-		pathHidded.SetActive(false);
+		pathHidden.SetActive(false);
 		gameObject.SetActive(false);
 	}
 }

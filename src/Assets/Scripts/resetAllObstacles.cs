@@ -2,7 +2,7 @@ using UnityEngine;
 
 public class resetAllObstacles : MonoBehaviour {
 		public static GameObject RunningCurve;
-		public  static int RunningCurveName;
+		public  static int RunningCurveNumber;
 		// Use this for initialization
 	void Start () {
 				RunningCurve = GameObject.Find ("Turn0");
@@ -17,12 +17,12 @@ public class resetAllObstacles : MonoBehaviour {
 	{	
 		if (obj.name == "ChasisCollider") {
 			print( "Now curve updated :: "+RunningCurve.name);
-			RunningCurveName = int.Parse( (RunningCurve.name.Substring(4,RunningCurve.name.Length-4)));
-			  print ("curve name substring :: " + RunningCurveName);
-			 GameObject one = GameObject.Find ("Obstacles"+RunningCurveName+"_1");
-			 GameObject two= GameObject.Find ("Obstacles"+RunningCurveName+"_2");
-			 GameObject three = GameObject.Find ("Obstacles"+RunningCurveName+"_3");
-			 GameObject four = GameObject.Find ("Obstacles"+RunningCurveName+"_4");
+			RunningCurveNumber = int.Parse( (RunningCurve.name.Substring(4,RunningCurve.name.Length-4)));
+			  print ("curve name substring :: " + RunningCurveNumber);
+			 GameObject one = GameObject.Find ("Obstacles"+RunningCurveNumber+"_1");
+			 GameObject two= GameObject.Find ("Obstacles"+RunningCurveNumber+"_2");
+			 GameObject three = GameObject.Find ("Obstacles"+RunningCurveNumber+"_3");
+			 GameObject four = GameObject.Find ("Obstacles"+RunningCurveNumber+"_4");
 		if( one )
 			{
 				 Transform[] childlist = one.GetComponentsInChildren<Transform>(); 
