@@ -10,7 +10,7 @@ public class Store : MonoBehaviour {
 
     /// each product in the store
     string[] skus = new string[] { "com.calvivia.futureracing3d.noads", "com.calvivia.futureracing3d.unlockalljets" };
-    bool onTimeclick;
+    bool purchasing;
     bool mgamesclicked;
     void Start()
     {
@@ -27,7 +27,7 @@ public class Store : MonoBehaviour {
         GoogleIABManager.queryInventorySucceededEvent += queryInventorySucceededEvent;
         GoogleIABManager.queryInventoryFailedEvent += queryInventoryFailedEvent;
 
-        onTimeclick = false;
+        purchasing = false;
         GoogleIAB.queryInventory( skus );
     }
     void Update()
@@ -45,20 +45,20 @@ public class Store : MonoBehaviour {
                     Application.LoadLevel("menu");
 
                 }
-                if (hit.transform.name == "ads_btnn" && !onTimeclick)
+                if (hit.transform.name == "ads_btnn" && !purchasing)
                 {
                     print("checkkk");
 
                     GoogleIAB.purchaseProduct("com.calvivia.futureracing3d.noads", "payload that gets stored and returned");
-                    onTimeclick = true;
+                    purchasing = true;
                   
                 }
 
-                if (hit.transform.name == "vehi_butnn" && !onTimeclick)
+                if (hit.transform.name == "vehi_butnn" && !purchasing)
                 {
 
                     GoogleIAB.purchaseProduct("com.calvivia.futureracing3d.unlockalljets", "payload that gets stored and returned");
-                    onTimeclick = true;
+                    purchasing = true;
                 }
             }
         }
@@ -79,7 +79,7 @@ public class Store : MonoBehaviour {
     }
     void purchaseSucceededEvent(GooglePurchase purchase)
     {
-        onTimeclick = false;
+        purchasing = false;
         checkWithProductId(purchase.productId);
         checkLocks();
     }
@@ -106,7 +106,7 @@ public class Store : MonoBehaviour {
 
     void purchaseFailedEvent(string error)
     {
-        onTimeclick = false;
+        purchasing = false;
        
 
         GoogleIAB.queryInventory(skus);

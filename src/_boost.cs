@@ -25,8 +25,8 @@ public class _boost : MonoBehaviour {
     void fadeIn()
     {
         Color temp = guiTexture.color;
-       float   ala = Mathf.InverseLerp(0, 1, (FadeTime / FadeMax));
-        temp.a = ala;
+       float   alpha = Mathf.InverseLerp(0, 1, (FadeTime / FadeMax));
+        temp.a = alpha;
 
         guiTexture.color = temp;
 

@@ -22,7 +22,7 @@ public class _hudUI : MonoBehaviour {
     RaceUIMobileSample _instance;
     public float PlayerSpeed;
 
-    double distancee;
+    double distance;
     public static bool ShowWrongWay;
     public static float Timer_dallelix;
     public static bool ShowAir;
@@ -40,7 +40,7 @@ public class _hudUI : MonoBehaviour {
         CarCollider.openGates = true;
         ShowAir = false;
         ShowWrongWay = false;
-        distancee = 0;
+        distance = 0;
         currencyPickUp.coins = 0;
         PlayerChecked = false;
         _RaceManager = this.transform.GetComponent(typeof(Race_Manager)) as Race_Manager;
@@ -80,8 +80,8 @@ public class _hudUI : MonoBehaviour {
 
         Timer_dallelix = (float)Math.Round(_RaceManager.TimeTotal / 70, 2);
         if(!ShowWrongWay && Time.timeScale!=0 && Event.current.type == EventType.Repaint)
-        distancee=distancee + (_instance.PlayerSpeed * Time.deltaTime) / 3.6f;
-        roundedDistance = (int)System.Math.Round(distancee, 0);
+        distance=distance + (_instance.PlayerSpeed * Time.deltaTime) / 3.6f;
+        roundedDistance = (int)System.Math.Round(distance, 0);
         
 		GUI.Label (new Rect (((Screen.width / 3)), ((Screen.height / 250)), 199.98f, 36.19f), ": " + roundedDistance);
         GUI.skin = hudGUI2;
