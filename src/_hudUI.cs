@@ -46,8 +46,6 @@ public class _hudUI : MonoBehaviour {
         _RaceManager = this.transform.GetComponent(typeof(Race_Manager)) as Race_Manager;
         _instance = transform.GetComponent("RaceUIMobileSample") as RaceUIMobileSample;
         RacerList = _RaceManager.RegisteredRacers;
-        int offsetX = Screen.width / 800;
-        int offsetY = Screen.height / 600;
 
     }
     void Update()
